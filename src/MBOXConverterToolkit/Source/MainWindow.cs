@@ -4,6 +4,20 @@ namespace PSTConverterWizard
 {
     public partial class MainWindow : System.Windows.Forms.Form
     {
+        public MainWindow()
+        {
+            InitializeComponent();
+        }
+
+        private void normalizeButton_Click(object sender, EventArgs e)
+        {
+            string content = bodyTextBox.Text;
+
+            NormalizeEncodedBody(ref content);
+
+            bodyTextBox.Text = content;
+        }
+
         private void NormalizeEncodedBody(ref string content)
         {
             try
