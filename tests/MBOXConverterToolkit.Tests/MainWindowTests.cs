@@ -23,6 +23,7 @@ namespace MBOXConverterToolkit.Tests
         {
             Assert.Equal("Příliš žluťoučký kůň",
                 Normalize("Subject: =?UTF-8?B?UMWZw61sacWhIMW+bHXFpW91xI1rw70=?= =?UTF-8?B?IGvFr8WI?="));
+            Assert.Equal("Příliš žluťoučký", Normalize("Subject: =?utf-8?b?UMWZw61sacWhIMW+bHXFpW91xI1rw70=?="));
         }
 
         [Fact]

@@ -41,9 +41,9 @@ namespace PSTConverterWizard
 
                             startIndex = 0;
 
-                            while (content.IndexOf(TextStore.Get(37037), 0) != -1)
+                            while (content.IndexOf(TextStore.Get(37037), 0, StringComparison.OrdinalIgnoreCase) != -1)
                             {
-                                startIndex = content.IndexOf(TextStore.Get(37037), 0);
+                                startIndex = content.IndexOf(TextStore.Get(37037), 0, StringComparison.OrdinalIgnoreCase);
 
                                 endIndex = content.IndexOf(TextStore.Get(37058), startIndex);
 
