@@ -27,7 +27,6 @@ namespace PSTConverterWizard
                 int endIndex;
                 string chunk;
                 byte[] bytes;
-                string decoded;
 
                 if (content.IndexOf(TextStore.Get(37005), 0, StringComparison.OrdinalIgnoreCase) >= 0 ||
                     content.IndexOf(TextStore.Get(37026), 0, StringComparison.OrdinalIgnoreCase) >= 0
@@ -53,9 +52,7 @@ namespace PSTConverterWizard
 
                                     bytes = Convert.FromBase64String(chunk);
 
-                                    decoded = System.Text.Encoding.UTF8.GetString(bytes);
-
-                                    chunk = decoded;
+                                    chunk = System.Text.Encoding.UTF8.GetString(bytes);
 
                                     if (combined == "")
                                     {
